@@ -40,8 +40,11 @@ namespace BLL
         {
             // A note counts as a duplicate when the same title, minute and date already exist; the
             // time is not compared.
-            if (note.check_note(title, minute, date) == 0)
+            int count = note.check_note(title, minute, date);
+            if (count == 0)
                 Result = note.ADD_NOTE(title, minute, date, time);
+            else if (count < 0)
+                Result = "خطا سیستم";
             else
                 Result = "تکراری";
             return Result;
@@ -52,7 +55,10 @@ namespace BLL
             // When check is false the duplicate test is skipped and the row is updated as given.
             if (check == true)
             {
-                if(note.check_note(title,minute,date) < 1)
+                int count = note.check_note(title,minute,date);
+                if (count < 0)
+                     Result = "خطا سیستم";
+                else if(count < 1)
                      Result = note.Update_NOTE(title, minute, date, time, type, id);
                 else
                      Result = "تکراری";
