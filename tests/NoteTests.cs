@@ -91,10 +91,10 @@ namespace tests
         }
 
         [Fact]
-        public void Without_a_database_file_queries_are_empty_and_writes_fail()
+        public void Without_a_database_file_queries_throw_and_writes_fail()
         {
             AppDomain.CurrentDomain.SetData("DataDirectory", Directory.CreateTempSubdirectory().FullName);
-            Assert.Empty(note.selectAll().Rows);
+            Assert.ThrowsAny<Exception>(() => note.selectAll());
             Assert.StartsWith("خطا سیستم ", note.delete_note("1"));
         }
     }

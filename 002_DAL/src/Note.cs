@@ -35,9 +35,15 @@ namespace DAL
 
                 // Opens and closes its own connection, so no connection stays open between calls.
                 cmd.Connection.Open();
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
-                cmd.Dispose();
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                    cmd.Dispose();
+                }
                 return "موفق";
 
             }
@@ -69,9 +75,15 @@ namespace DAL
                 cmd.Parameters.AddWithValue("@id", id);
 
                 cmd.Connection.Open();
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
-                cmd.Dispose();
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                    cmd.Dispose();
+                }
                 return "موفق";
 
             }
@@ -98,9 +110,15 @@ namespace DAL
                 cmd.Parameters.AddWithValue("@id", id);
 
                 cmd.Connection.Open();
-                cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
-                cmd.Dispose();
+                try
+                {
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Connection.Close();
+                    cmd.Dispose();
+                }
                 return "موفق";
 
             }
@@ -130,7 +148,7 @@ namespace DAL
             }
             catch
             {
-                return dt;
+                throw;
                
             }
         }
@@ -152,7 +170,7 @@ namespace DAL
             }
             catch
             {
-                return dt;
+                throw;
 
             }
         }
@@ -174,7 +192,7 @@ namespace DAL
             }
             catch
             {
-                return dt;
+                throw;
 
             }
         }
@@ -198,7 +216,7 @@ namespace DAL
             }
             catch
             {
-                return dt;
+                throw;
 
             }
         }
