@@ -89,7 +89,7 @@ namespace DAL
             }
             catch (Exception ex)
             {
-                return "خطا سیستم " + ex.Message.ToString();
+                return "خطا سیستم " + ex.Message;
             }
 
         }
@@ -124,7 +124,7 @@ namespace DAL
             }
             catch (Exception ex)
             {
-                return "خطا سیستم " + ex.Message.ToString();
+                return "خطا سیستم " + ex.Message;
             }
 
         }
